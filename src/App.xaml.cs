@@ -1,0 +1,70 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+
+namespace Test
+{
+    public partial class App : Application
+    {
+
+        public App()
+        {
+
+            // Handlers are attached before InitializeComponent so they are in place before
+            // anything it triggers.
+            this.Startup += this.Application_Startup;
+            this.Exit += this.Application_Exit;
+            this.UnhandledException += this.Application_UnhandledException;
+
+            InitializeComponent();
+        }
+
+        private void Application_Startup(object sender, StartupEventArgs e)
+        {
+            this.RootVisual = new MainPage();
+        }
+
+        private void Application_Exit(object sender, EventArgs e)
+        {
+
+        }
+
+        /// <summary>
+        /// With a debugger attached the error stays unhandled so it breaks there.
+        /// </summary>
+        private void Application_UnhandledException(object sender, ApplicationUnhandledExceptionEventArgs e)
+        {
+            // If the app is running outside of the debugger then report the exception using
+            // the browser's exception mechanism. On IE this will display it a yellow alert 
+            // icon in the status bar and Firefox will display a script error.
+            if (!System.Diagnostics.Debugger.IsAttached)
+            {
+
+                // NOTE: This will allow the application to continue running after an exception has been thrown
+                // but not handled. 
+                e.Handled = true;
+                // Reporting is queued on the dispatcher so it runs after this handler returns.
+                Deployment.Current.Dispatcher.BeginInvoke(delegate { ReportErrorToDOM(e); });
+            }
+        }
+        private void ReportErrorToDOM(ApplicationUnhandledExceptionEventArgs e)
+        {
+            try
+            {
+                String errorMsg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
+                // Double quotes and CRLF would end or break the JavaScript string literal built
+                // below.
+                errorMsg = errorMsg.Replace('"', '\'').Replace("\r\n", "\\n");
+
+                // Any failure while reporting is swallowed so reporting can never raise a second
+                // unhandled error.
+                System.Windows.Browser.HtmlPage.Window.Eval("throw new Error(\"Unhandled Error in Silverlight Application " + errorMsg + "\");");
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}
